@@ -1,0 +1,18 @@
+using ALDERIX.Core.Builder;
+using ALDERIX.Core.Description;
+using ALDERIX.Core.Serialize;
+
+namespace Fog.Model.Ads
+{
+	public sealed class AdDescrptionFactory : DescriptionFactoryDescription
+	{
+		/// <summary>
+		/// Registers a builder so the description factory can create empty ad manager descriptions
+		/// before deserializing into them.
+		/// </summary>
+		public AdDescrptionFactory(ISerializeManager serializeManager) : base(serializeManager)
+		{
+			Add(new Builder<AdManagerDescrption>(() => new AdManagerDescrption()));
+		}
+	}
+}
