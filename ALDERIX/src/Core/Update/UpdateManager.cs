@@ -1,0 +1,46 @@
+using System;
+using ALDERIX.Core.Collections;
+using ALDERIX.Core.Manager;
+
+namespace ALDERIX.Core.Update
+{
+    /// <summary>
+    /// Actions the engine runs every frame, in the order they were added.
+    /// </summary>
+    public sealed class UpdateManager : ManagerElement<UpdateManagerDescription>
+    {
+        public UpdateManager(IManager manager, UpdateManagerDescription description) : base(manager, description)
+        {
+        }
+
+        public CollectionList<Action> Update { get; } = new CollectionList<Action>();
+
+        public CollectionList<Action> LateUpdate { get; } = new CollectionList<Action>();
+
+        /// <summary>
+        /// Runs the actions present when called; one removed by an earlier one is skipped.
+        /// </summary>
+        public static void Run(CollectionList<Action> actions)
+        {
+            Action[] snapshot = new Action[actions.Count];
+
+            actions.AsList().CopyTo(snapshot, 0);
+
+            foreach (Action action in snapshot)
+            {
+                if (actions.AsList().Contains(action))
+                {
+                    action();
+                }
+            }
+        }
+
+        protected override void OnUninitialize()
+        {
+            base.OnUninitialize();
+
+            Update.Clear();
+            LateUpdate.Clear();
+        }
+    }
+}
