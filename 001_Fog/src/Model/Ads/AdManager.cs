@@ -23,9 +23,8 @@ namespace Fog.Model.Ads
 		{
 			base.OnInitialize();
 
-			// The second argument is Unity Ads' test-mode flag, passed as false here whatever
-			// Description.TestMode holds.
-			Advertisement.Initialize(Description.GameId, false);
+			// The second argument is Unity Ads' test-mode flag, taken from the description.
+			Advertisement.Initialize(Description.GameId, Description.TestMode);
 		}
 
 		/// <summary>

@@ -5,6 +5,9 @@ using ALDERIX.Core.Initialize;
 using ALDERIX.Core.Manager;
 using ALDERIX.Core.Serialize;
 using ALDERIX.Core.Update;
+using ALDERIX.Unity.Coroutine;
+using ALDERIX.Unity.Initialize;
+using ALDERIX.Unity.Scenes;
 
 namespace ALDERIX.Core.Game
 {
@@ -40,6 +43,9 @@ namespace ALDERIX.Core.Game
         protected virtual IEnumerable<ManagerElementDescription> CreateOwnDescriptions()
         {
             yield return new UpdateManagerDescription();
+            yield return new CoroutineManagerDescription();
+            yield return new InitializeManagerDescription();
+            yield return new SceneManagerDescription();
         }
 
         protected override void OnInitialize()

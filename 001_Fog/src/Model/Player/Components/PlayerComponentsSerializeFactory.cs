@@ -19,8 +19,8 @@ namespace Fog.Model.Player.Components
         public PlayerComponentsSerializeFactory(ISerializeManager serializeManager) : base(serializeManager)
         {
             Builders.Add<PointsDescription>(new SerializerBuilder(manager => new PointsDescriptionSerializer(manager)));
-            // Points property descriptions use the same serializer as PointsDescription.
-            Builders.Add<PointsPropertyDescription>(new SerializerBuilder(manager => new PointsDescriptionSerializer(manager)));
+            // Points property descriptions have their own serializer.
+            Builders.Add<PointsPropertyDescription>(new SerializerBuilder(manager => new PointsPropertyDescriptionSerializer(manager)));
             // Points is also registered as a runtime component, so current values are saved in
             // addition to the description.
             Builders.Add<Points>(new SerializerBuilder(manager => new PointsSerializer(manager)));
