@@ -21,12 +21,12 @@ namespace ALDERIX.State
             {
                 // Clamping maps out-of-range input onto the ends, so 7 with three states becomes 2
                 // and -1 becomes 0. With no states MaxState is -1, and Clamp(value, 0, -1) returns
-                // -1.
+                // -1 for a value of 0 or more but 0 for a negative one.
                 int newStateIndex = Mathf.Clamp(value, 0, MaxState);
 
                 // Only reached when the list is empty; the guard stops the indexer below from
                 // throwing.
-                if (newStateIndex < 0) return;
+                if (MaxState < 0) return;
                 
                 TStateData state = m_states[newStateIndex];
 

@@ -53,6 +53,8 @@ public class StateElementTests
         StateImage empty = MakeImage(0);
         empty.StateChanged += _ => changes++;
         empty.State = 3;
+        empty.State = -1;
+        new GameObject("none").AddComponent<StateGameObjectGroup>().State = -1;
         empty.SetState("s0");
         Assert.Equal((1, 0.1f), (state.State, state.Target.color.r));
         Assert.Equal((0, "", Color.white), (empty.State, empty.StateName, empty.Target.color));

@@ -19,7 +19,8 @@ namespace ALDERIX.State.GameObjects
             {
                 int newStateIndex = Mathf.Clamp(value, 0, MaxState);
             
-                if (newStateIndex >= 0)
+                // An empty list changes nothing (Clamp gives 0 for a negative value there).
+                if (MaxState >= 0)
                 {
                     // Deactivating the old entry before activating the new one keeps a shared
                     // object active when both entries point to it.
