@@ -273,6 +273,10 @@ namespace FogHost
             Transform ui = canvas.transform;
             Transform prefabs = Node("Prefabs", ui, false).transform;
 
+            // The menu's scripts run before the dialog's, so an Escape that closes the menu is not
+            // taken by the dialog as one that opens it.
+            MenuViewComponent menu = Node("MenuView", ui).AddComponent<MenuViewComponent>();
+
             // The dialog: its lines and the tap area under them.
             DialogViewComponent dialog = Node("Dialog", ui).AddComponent<DialogViewComponent>();
             var main = new DialogMainDescription { Layout = Panel("Lines", ui), ScreenButton = Press("Screen", ui, null) };
@@ -337,7 +341,6 @@ namespace FogHost
             });
 
             // The menu over everything: main page, info page, links, restart and episode end.
-            MenuViewComponent menu = Node("MenuView", ui).AddComponent<MenuViewComponent>();
             GameObject menuRoot = Blocker("MenuRoot", ui);
             Label("Title", menuRoot.transform, "title");
             StateGameObjectGroup pages = menuRoot.AddComponent<StateGameObjectGroup>();

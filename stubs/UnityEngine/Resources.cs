@@ -63,7 +63,7 @@ namespace UnityEngine
 
         private static Dictionary<string, string> Values
         {
-            get { return s_values ??= File.Exists(s_path) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(s_path)) : new Dictionary<string, string>(); }
+            get { return s_values ??= File.Exists(s_path) && new FileInfo(s_path).Length > 0 ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(s_path)) : new Dictionary<string, string>(); }
         }
 
         public static string GetString(string key, string defaultValue = "")
