@@ -13,10 +13,7 @@ namespace UnityEngine
         public static string version { get { return "1.0"; } }
         public static bool isEditor { get { return false; } }
 
-        public static RuntimePlatform platform
-        {
-            get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; }
-        }
+        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
         /// <summary>Stand-in: the URLs the game asked to open, for the host to show.</summary>
         public static List<string> OpenedURLs { get; } = new List<string>();
@@ -66,8 +63,6 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
         LinuxPlayer = 13,
     }
 }

@@ -13,8 +13,7 @@ using Xunit;
 /// of its own per game; frames are stepped and buttons pressed as a player would.</summary>
 internal static class Session
 {
-    public static readonly string Repo = FindRepo();
-    public static readonly string Remote = Path.Combine(Repo, "stubs", "FogHost", "remote_settings.json");
+    public static readonly string Remote = Path.Combine(FogGame.Repo, "stubs", "FogHost", "remote_settings.json");
     public static string Prefs;
 
     public static T Get<T>() => FogScene.Game.Game.Manager.Get<T>();
@@ -34,7 +33,7 @@ internal static class Session
     public static string Restart(string remote = null, float run = 1.5f)
     {
         EngineLoop.Quit();
-        FogScene.Start(Path.Combine(Repo, "001_Fog", "Resources"), Prefs, remote ?? Remote);
+        FogScene.Start(FogGame.Data, Prefs, remote ?? Remote);
         return Run(run);
     }
 
@@ -120,12 +119,5 @@ internal static class Session
     {
         Play();
         return Tap(4);
-    }
-
-    private static string FindRepo()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(dir.FullName, "Fog.sln"))) dir = dir.Parent;
-        return dir.FullName;
     }
 }

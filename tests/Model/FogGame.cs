@@ -22,7 +22,8 @@ internal static class FogGame
           ""second"":{""property"":""bad""},""properties"":{""good"":{""value"":2},""bad"":{""value"":0}}},
         ""inventory"":{""type"":""inventory""}}}}}}";
 
-    public static readonly string Data = Path.Combine(FindRepo(), "001_Fog", "Resources");
+    public static readonly string Repo = FindRepo();
+    public static readonly string Data = Path.Combine(Repo, "001_Fog", "Resources");
 
     public static string PrefsFile;
     private static string s_log;

@@ -69,7 +69,7 @@ namespace ALDERIX.Core.Factory
                     continue;
                 }
 
-                foreach (Type type in GetTypes(assembly))
+                foreach (Type type in assembly.GetTypes())
                 {
                     bool factory = typeof(DescriptionFactoryDescription).IsAssignableFrom(type) || typeof(SerializerFactoryDescription).IsAssignableFrom(type);
 
@@ -78,18 +78,6 @@ namespace ALDERIX.Core.Factory
                         Activator.CreateInstance(type, this);
                     }
                 }
-            }
-        }
-
-        private static IEnumerable<Type> GetTypes(Assembly assembly)
-        {
-            try
-            {
-                return assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException exception)
-            {
-                return exception.Types.Where(type => type != null);
             }
         }
     }

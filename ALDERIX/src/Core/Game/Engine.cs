@@ -26,14 +26,10 @@ namespace ALDERIX.Core.Game
         }
 
         /// <summary>
-        /// Runs UpdateManager.LateUpdate's actions while the game is initialized.
+        /// Nothing in the game runs after the frame's updates.
         /// </summary>
         public void LateUpdate()
         {
-            if (m_game.IsInitialized)
-            {
-                UpdateManager.Run(m_game.Manager.Get<UpdateManager>().LateUpdate);
-            }
         }
     }
 }

@@ -15,7 +15,6 @@ namespace ALDERIX.Core.Update
 
         public CollectionList<Action> Update { get; } = new CollectionList<Action>();
 
-        public CollectionList<Action> LateUpdate { get; } = new CollectionList<Action>();
 
         /// <summary>
         /// Runs the actions present when called; one removed by an earlier one is skipped.
@@ -40,7 +39,6 @@ namespace ALDERIX.Core.Update
             base.OnUninitialize();
 
             Update.Clear();
-            LateUpdate.Clear();
         }
     }
 }

@@ -11,9 +11,8 @@ namespace ALDERIX.Core.Serialize.Json
     /// </summary>
     public sealed class SerializeDataJson
     {
-        public SerializeDataJson(string id)
+        public SerializeDataJson(string id) : this(id, (IEnumerable)null)
         {
-            Id = id;
         }
 
         /// <summary>
@@ -24,30 +23,18 @@ namespace ALDERIX.Core.Serialize.Json
         }
 
         /// <summary>
-        /// Takes the entries of a dictionary (as SerializeJsonUtility.From gives), keeping a
-        /// Dictionary&lt;string, object&gt; itself. The parameter is IEnumerable so that a null
-        /// second argument picks the text constructor.
+        /// Holds a dictionary as SerializeJsonUtility.From gives it (null gives empty data). The
+        /// parameter is IEnumerable so that a null second argument picks the text constructor.
         /// </summary>
         public SerializeDataJson(string id, IEnumerable dictionary)
         {
             Id = id;
-
-            if (dictionary is Dictionary<string, object> entries)
-            {
-                Dictionary = entries;
-            }
-            else if (dictionary != null)
-            {
-                foreach (KeyValuePair<string, object> pair in dictionary)
-                {
-                    Dictionary[pair.Key] = pair.Value;
-                }
-            }
+            Dictionary = dictionary as Dictionary<string, object> ?? new Dictionary<string, object>();
         }
 
         public string Id { get; }
 
-        public Dictionary<string, object> Dictionary { get; } = new Dictionary<string, object>();
+        public Dictionary<string, object> Dictionary { get; }
 
         /// <summary>
         /// Gets null for a missing key.
@@ -78,7 +65,7 @@ namespace ALDERIX.Core.Serialize.Json
             {
                 case SerializeDataJson data:
                     return data;
-                case IDictionary<string, object> dictionary:
+                case Dictionary<string, object> dictionary:
                     return new SerializeDataJson(key, dictionary);
                 default:
                     return new SerializeDataJson(key);

@@ -52,7 +52,7 @@ namespace ALDERIX.Core.Serialize.Json
 
         /// <summary>
         /// Appends the dictionary as JSON to builder and returns the builder's text. Nested
-        /// SerializeDataJson, dictionaries and lists are written; enums as numbers.
+        /// SerializeDataJson, dictionaries and lists are written.
         /// </summary>
         public static string To(Dictionary<string, object> dictionary, StringBuilder builder)
         {
@@ -117,20 +117,16 @@ namespace ALDERIX.Core.Serialize.Json
                 case bool flag:
                     writer.WriteBooleanValue(flag);
                     break;
-                case Enum _:
-                case sbyte _: case byte _: case short _: case ushort _: case int _: case uint _: case long _:
-                    writer.WriteNumberValue(Convert.ToInt64(value));
+                case int number:
+                    writer.WriteNumberValue(number);
                     break;
-                case ulong number:
+                case long number:
                     writer.WriteNumberValue(number);
                     break;
                 case float number:
                     writer.WriteNumberValue(number);
                     break;
                 case double number:
-                    writer.WriteNumberValue(number);
-                    break;
-                case decimal number:
                     writer.WriteNumberValue(number);
                     break;
                 case SerializeDataJson data:
