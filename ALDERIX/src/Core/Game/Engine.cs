@@ -21,7 +21,7 @@ namespace ALDERIX.Core.Game
         {
             if (m_game.IsInitialized)
             {
-                UpdateManager.Run(m_game.Manager.Get<UpdateManager>().Update);
+                m_game.Manager.Get<UpdateManager>().Run();
             }
         }
 

@@ -15,19 +15,18 @@ namespace ALDERIX.Core.Update
 
         public CollectionList<Action> Update { get; } = new CollectionList<Action>();
 
-
         /// <summary>
         /// Runs the actions present when called; one removed by an earlier one is skipped.
         /// </summary>
-        public static void Run(CollectionList<Action> actions)
+        public void Run()
         {
-            Action[] snapshot = new Action[actions.Count];
+            Action[] snapshot = new Action[Update.Count];
 
-            actions.AsList().CopyTo(snapshot, 0);
+            Update.AsList().CopyTo(snapshot, 0);
 
             foreach (Action action in snapshot)
             {
-                if (actions.AsList().Contains(action))
+                if (Update.AsList().Contains(action))
                 {
                     action();
                 }
