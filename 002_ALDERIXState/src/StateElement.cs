@@ -31,8 +31,11 @@ namespace ALDERIX.State
                 TStateData state = m_states[newStateIndex];
 
                 // The preset is applied again even when the index is unchanged, so setting State
-                // re-pushes the values onto the target.
-                state.Apply(m_target);
+                // re-pushes the values onto the target; with no target only the index is stored.
+                if (m_target != null)
+                {
+                    state.Apply(m_target);
+                }
 
                 base.State = newStateIndex;
             }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Fog.Model.Stories;
+using Fog.View.Dialog;
+using UnityEngine;
 using Xunit;
 using static Session;
 
@@ -18,6 +21,7 @@ public class QuestTests
         Assert.Contains("Caption: The Market\nDescription: The night market is empty, but not quite.\nimage Card1: market\n", market);
         Assert.Contains("[Left] <\n[Play]", market);
         Assert.DoesNotContain("[Right]", market);
+        Assert.DoesNotContain("Card2", market);
         Assert.Contains("Caption: The Gate\n", Click("Left"));
 
         Assert.Contains("Text: The market stalls stand empty.", Play(1));
@@ -41,6 +45,11 @@ public class QuestTests
         string trimmed = Click("Choice");
         Assert.StartsWith("image Item: lantern\nText: A lantern still burns", trimmed);
         Assert.Equal(new[] { "lantern", "voice", "choice", "answer" }, Player.Lines.AsList().Select(l => l.Id));
+
+        // A new quest clears the lines under a tap area still up: a tap then does nothing.
+        Get<StoryManager>().Story.StartQuest("quest_market");
+        Assert.Contains("[Screen]", Run(1f));
+        Assert.DoesNotContain("log ", Click("Screen"));
     }
 
     [Fact] // Job 6
@@ -208,6 +217,47 @@ public class QuestTests
         Assert.Contains("Bad: 1\n", picker);
         Assert.Equal(("story_1", ""), (Player.Story.Value, Player.Quest.Value));
         Assert.Equal(new[] { "lantern" }, Items);
+    }
+
+    [Fact] // StoryManager.StartStory and Story.StartQuest again while the first one still loads
+    public void StartingAgainWhileLoadingBuildsOnlyTheNewestStoryAndQuest()
+    {
+        Begin();
+        var built = new List<string>();
+        StoryManager stories = Get<StoryManager>();
+        stories.Changed += story => built.Add(story.Description.Id);
+
+        stories.StartStory("story_2");
+        stories.StartStory("story_1");
+        Run(1f);
+        stories.Story.Changed += quest => built.Add(quest.Description.Id);
+        stories.Story.StartQuest("quest_gate");
+        stories.Story.StartQuest("quest_market");
+        Run(1f);
+
+        Assert.Equal(new[] { "story_1", "quest_market" }, built);
+    }
+
+    [Fact] // DialogMain, DialogOverlay, DialogAd and DialogInventory destroyed while a quest runs
+    public void ADestroyedDialogNoLongerFollowsTheStoryOrItsQuests()
+    {
+        Begin();
+        Play();
+        DialogViewComponent dialog = UnityEngine.Object.FindObjectOfType<DialogViewComponent>();
+        DialogMain main = dialog.Entity.Components.Get<DialogMain>();
+        UnityEngine.Object.Destroy(dialog.gameObject);
+        Run(0.1f);
+
+        Player.SetWait(30f);
+        Get<StoryManager>().Story.StartQuest("quest_market");
+        string screen = Run(1f);
+        Get<StoryManager>().Story.Quest.First();
+        screen += Run(2f);
+
+        Assert.Empty(main.Lines);
+        Assert.DoesNotContain("picture", screen);
+        Assert.DoesNotContain("AdText", screen);
+        Assert.DoesNotContain("log ", screen);
     }
 
     [Fact] // Story.StartQuest and Quest.Next with unknown names

@@ -4,6 +4,8 @@ using ALDERIX.Ecs.Value.Comparer;
 using ALDERIX.Ecs.Value.Operator;
 using Fog.Model.Lines;
 using Fog.Model.Lines.Component;
+using Fog.Model.Texts;
+using UnityEngine;
 using Xunit;
 
 public class LineSerializerTests
@@ -61,5 +63,17 @@ public class LineSerializerTests
             "'h':{'type':'line_choose','items':{'x':{'line':'','text':''}}},'t':{'type':'line_text','text':''}},'line_type':''}", Write(line));
         Assert.False(line.Components.Get<LineNextDescription>("n").Auto);
         Assert.Equal("", line.Components.Get<LineChooseDescription>("h").SelectedItem);
+    }
+
+    [Fact]
+    public void ATextsOwnColourIsWrittenSoThatItReadsBack()
+    {
+        var serializer = new TextDescriptionSerializer(FogGame.Factories());
+        var text = new TextDescription { Text = "t", Color = new Color(1f, 0f, 0f) };
+        var read = new TextDescription();
+
+        serializer.Deserialize(read, serializer.Serialize(text));
+
+        Assert.Equal(text.Color, read.Color);
     }
 }

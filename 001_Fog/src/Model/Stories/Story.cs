@@ -58,6 +58,12 @@ namespace Fog.Model.Stories
             // loading.
             Quest?.Uninitialize();
 
+            // A quest still loading is stopped, so only the newest one is built.
+            if (m_questRoutine != null)
+            {
+                Manager.Get<CoroutineManager>().Stop(m_questRoutine);
+            }
+
             m_questRoutine = QuestRoutine(name);
 
             Manager.Get<CoroutineManager>().Start(m_questRoutine);

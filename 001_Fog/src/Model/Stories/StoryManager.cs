@@ -86,6 +86,12 @@ namespace Fog.Model.Stories
             // The old story stays assigned while the new one loads.
             Story?.Uninitialize();
 
+            // A story still loading is stopped, so only the newest one is built.
+            if (m_storyRoutine != null)
+            {
+                Manager.Get<CoroutineManager>().Stop(m_storyRoutine);
+            }
+
             m_storyRoutine = StoryRoutine(m_episode, name);
 
             Manager.Get<CoroutineManager>().Start(m_storyRoutine);

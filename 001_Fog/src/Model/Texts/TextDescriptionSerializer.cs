@@ -33,7 +33,7 @@ namespace Fog.Model.Texts
 
             if (target.Color != new Color(0.09f, 0.09f, 0.09f))
             {
-                data["color"] = ColorUtility.ToHtmlStringRGBA(target.Color);
+                data["color"] = "#" + ColorUtility.ToHtmlStringRGBA(target.Color);
             }
 
             return data;

@@ -60,6 +60,9 @@ namespace Fog.View.Dialog {
             Manager.Get<AdManager>().AdShowed -= OnAdShowed;
             Manager.Get<StoryManager>().Changed -= OnStoryChanged;
 
+            // Lets go of the story and its quest, as a change to no story does.
+            OnStoryChanged(null);
+
             m_story = null;
             m_quest = null;
         }
@@ -104,6 +107,11 @@ namespace Fog.View.Dialog {
             if (m_story != null)
                 m_story.Changed -= OnStoryQuestChanged;
 
+            // The old story's quest is let go too.
+            if (m_quest != null)
+                m_quest.Lines.Added -= OnLinesAdded;
+
+            m_quest = null;
             m_story = story;
 
             if (m_story != null)

@@ -66,6 +66,9 @@ namespace Fog.View.Dialog {
             Manager.Get<StoryManager>().Changed -= OnStoryChanged;
             Manager.Get<UpdateManager>().Update.Remove(Update);
 
+            if (m_story != null)
+                m_story.Changed -= OnStoryQuestChanged;
+
             m_inventory = null;
             m_story = null;
         }

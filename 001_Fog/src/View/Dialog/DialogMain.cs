@@ -41,6 +41,9 @@ namespace Fog.View.Dialog {
             Manager.Get<StoryManager>().Changed -= OnStoryChanged;
             Manager.Get<UpdateManager>().Update.Remove(Update);
 
+            // Lets go of the story and its quest, as a change to no story does.
+            OnStoryChanged(null);
+
             Clear();
 
             m_story = null;
@@ -77,6 +80,15 @@ namespace Fog.View.Dialog {
         private void OnStoryChanged(Story story) {
             if (m_story != null)
                 m_story.Changed -= OnStoryQuestChanged;
+
+            // The old story's quest is let go too, so its lines no longer reach this dialog.
+            if (m_quest != null) {
+                m_quest.Lines.Added -= OnLinesAdded;
+                m_quest.Lines.Removed -= OnLinesRemoved;
+                m_quest.Lines.Cleared -= OnLinesCleared;
+            }
+
+            m_quest = null;
 
             Clear();
 
@@ -140,11 +152,10 @@ namespace Fog.View.Dialog {
         }
 
         private void OnScreenButtonClick() {
-            // Lines.Last throws on an empty list, so this relies on the button being hidden until
-            // a line is shown.
-            LineViewComponent line = Lines.Last();
+            // The button can stay up after the lines are cleared or removed; a tap then does nothing.
+            LineViewComponent line = Lines.LastOrDefault();
 
-            if (line.Line.Description.LineType == Description.ScreenButtonLineType) {
+            if (line != null && line.Line.Description.LineType == Description.ScreenButtonLineType) {
                 line.Line.Execute(m_quest);
             }
         }

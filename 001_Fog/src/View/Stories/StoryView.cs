@@ -179,6 +179,12 @@ namespace Fog.View.Stories
 
                 cardIndex++;
             }
+
+            // Cells past this quest's cards show none, not the previous quest's.
+            for (; cardIndex < Description.Cells.Count; cardIndex++)
+            {
+                Description.Cells[cardIndex].sprite = null;
+            }
         }
 
         private void OnStoryChanged(Story story)

@@ -50,6 +50,14 @@ namespace Fog.View.Systems
             Manager.Get<InitializeManager>().ManagersInitialized -= OnManagersInitialized;
             Manager.Get<StoryManager>().Changing -= OnStoryChanging;
             Manager.Get<StoryManager>().Changed -= OnStoryChanged;
+
+            if (m_story != null)
+            {
+                m_story.Changing -= OnQuestChanging;
+                m_story.Changed -= OnQuestChanged;
+            }
+
+            m_story = null;
         }
 
         private void OnManagersInitialized()
