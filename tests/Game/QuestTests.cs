@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Fog.Model.Stories;
 using Fog.View.Dialog;
-using UnityEngine;
 using Xunit;
 using static Session;
 
