@@ -10,12 +10,12 @@ namespace Fog.Model.Ads
 	/// Wraps Unity Ads: initializes with the configured game id, reports readiness, shows an ad and
 	/// forwards its result to analytics and listeners.
 	/// </summary>
-	public sealed class AdManager : ManagerElement<AdManagerDescrption>
+	public sealed class AdManager : ManagerElement<AdManagerDescription>
 	{
 		public event Action AdStarted;
 		public event AdResultHandler AdShowed;
 		
-		public AdManager(IManager manager, AdManagerDescrption description) : base(manager, description)
+		public AdManager(IManager manager, AdManagerDescription description) : base(manager, description)
 		{
 		}
 		

@@ -8,7 +8,7 @@ namespace Fog.Model.Ads
 		public AdSerializerFactory(ISerializeManager serializeManager) : base(serializeManager)
 		{
 			// Registers the JSON serializer used for ad manager descriptions.
-			Builders.Add<AdManagerDescrption>(new SerializerBuilder(manager => new AdManagerDescrptionSerializer(manager)));
+			Builders.Add<AdManagerDescription>(new SerializerBuilder(manager => new AdManagerDescriptionSerializer(manager)));
 		}
 	}
 }

@@ -4,15 +4,15 @@ using ALDERIX.Core.Serialize;
 
 namespace Fog.Model.Ads
 {
-	public sealed class AdDescrptionFactory : DescriptionFactoryDescription
+	public sealed class AdDescriptionFactory : DescriptionFactoryDescription
 	{
 		/// <summary>
 		/// Registers a builder so the description factory can create empty ad manager descriptions
 		/// before deserializing into them.
 		/// </summary>
-		public AdDescrptionFactory(ISerializeManager serializeManager) : base(serializeManager)
+		public AdDescriptionFactory(ISerializeManager serializeManager) : base(serializeManager)
 		{
-			Add(new Builder<AdManagerDescrption>(() => new AdManagerDescrption()));
+			Add(new Builder<AdManagerDescription>(() => new AdManagerDescription()));
 		}
 	}
 }

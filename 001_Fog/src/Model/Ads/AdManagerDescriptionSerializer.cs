@@ -4,16 +4,16 @@ using ALDERIX.Core.Serialize.Json;
 
 namespace Fog.Model.Ads
 {
-	public sealed class AdManagerDescrptionSerializer : DescriptionSerializerJson<AdManagerDescrption>
+	public sealed class AdManagerDescriptionSerializer : DescriptionSerializerJson<AdManagerDescription>
 	{
-		public AdManagerDescrptionSerializer(IFactoryManager factoryManager) : base(factoryManager)
+		public AdManagerDescriptionSerializer(IFactoryManager factoryManager) : base(factoryManager)
 		{
 		}
 
 		/// <summary>
 		/// Writes the keys that OnDeserialize reads back; keep the names in step.
 		/// </summary>
-		protected override SerializeDataJson OnSerialize(AdManagerDescrption target)
+		protected override SerializeDataJson OnSerialize(AdManagerDescription target)
 		{
 			SerializeDataJson data = base.OnSerialize(target);
 
@@ -24,7 +24,7 @@ namespace Fog.Model.Ads
 			return data;
 		}
 		
-		protected override void OnDeserialize(AdManagerDescrption target, SerializeDataJson data)
+		protected override void OnDeserialize(AdManagerDescription target, SerializeDataJson data)
 		{
 			base.OnDeserialize(target, data);
 			

@@ -8,7 +8,7 @@ namespace Fog.Model.Ads
 	/// The "ad_manager" type key ties serialized data to this description.
 	/// </summary>
 	[SerializeType("ad_manager")]
-	public sealed class AdManagerDescrption : ManagerElementDescription
+	public sealed class AdManagerDescription : ManagerElementDescription
 	{
 		[SerializeField]
 		private string m_gameId;
@@ -19,7 +19,7 @@ namespace Fog.Model.Ads
 		[SerializeField]
 		private bool m_available;
 		
-		public AdManagerDescrption() : base(typeof(AdManager))
+		public AdManagerDescription() : base(typeof(AdManager))
 		{
 		}
 		
