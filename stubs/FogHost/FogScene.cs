@@ -360,10 +360,10 @@ namespace FogHost
             menu.Info.Text = Label("InfoText", infoPage, "info_text");
             menu.Info.Back = Press("Back", infoPage, "back");
             Transform bottom = Node("MenuBottom", menuRoot.transform).transform;
-            menu.Buttom.Group = pages;
-            menu.Buttom.Vk = Link("Vk", bottom, "link_vk", "https://vk.com/");
-            menu.Buttom.Fb = Link("Fb", bottom, "link_fb", "https://www.facebook.com/");
-            menu.Buttom.Info = menu.Info.BottomButton = Press("Info", bottom, "info");
+            menu.Bottom.Group = pages;
+            menu.Bottom.Vk = Link("Vk", bottom, "link_vk", "https://vk.com/");
+            menu.Bottom.Fb = Link("Fb", bottom, "link_fb", "https://www.facebook.com/");
+            menu.Bottom.Info = menu.Info.BottomButton = Press("Info", bottom, "info");
             Button music = Press("Music", bottom, "music");
             music.onClick.AddListener(music.gameObject.AddComponent<MusicPause>().Pause);
             dialog.Bottom = new DialogBottomDescription { Menu = menuButton, MenuRoot = menuRoot };

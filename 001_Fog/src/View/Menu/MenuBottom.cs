@@ -10,22 +10,22 @@ namespace Fog.View.Menu
     /// <summary>
     /// Bottom menu part; it only holds references and adds no behaviour.
     /// </summary>
-    public sealed class MenuBottom : ALDERIX.Ecs.Component.Component<MenuButtomDescription>
+    public sealed class MenuBottom : ALDERIX.Ecs.Component.Component<MenuBottomDescription>
     {
-        public MenuBottom(IEntity entity, MenuButtomDescription description) : base(entity, description)
+        public MenuBottom(IEntity entity, MenuBottomDescription description) : base(entity, description)
         {
         }
     }
 
     [Serializable]
-    public sealed class MenuButtomDescription : ComponentDescription
+    public sealed class MenuBottomDescription : ComponentDescription
     {
         [SerializeField] private StateGameObjectGroup m_group;
         [SerializeField] private Button m_vk;
         [SerializeField] private Button m_fb;
         [SerializeField] private Button m_info;
 
-        public MenuButtomDescription()
+        public MenuBottomDescription()
         {
         }
 

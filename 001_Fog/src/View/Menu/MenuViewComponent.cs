@@ -16,7 +16,7 @@ namespace Fog.View.Menu
         private MenuInfoDescription m_info = new MenuInfoDescription();
         
         [SerializeField]
-        private MenuButtomDescription m_buttom = new MenuButtomDescription();
+        private MenuBottomDescription m_buttom = new MenuBottomDescription();
 
         [SerializeField]
         private MenuRestartDescription m_restart = new MenuRestartDescription();
@@ -36,7 +36,7 @@ namespace Fog.View.Menu
             set { m_info = value; }
         }
 
-        public MenuButtomDescription Buttom
+        public MenuBottomDescription Bottom
         {
             get { return m_buttom; }
             set { m_buttom = value; }
