@@ -38,7 +38,7 @@ namespace FogHost
         private static readonly List<string> s_log = new List<string>();
         private static GameObject s_system;
 
-        public static GameComponent2 Game { get; private set; }
+        public static GameComponent Game { get; private set; }
         public static MusicManager Music { get; private set; }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace FogHost
 
             // Awake runs as soon as an object is active, so fields are set on inactive objects first.
             GameObject game = Node("Game", null, false);
-            Game = game.AddComponent<GameComponent2>();
+            Game = game.AddComponent<GameComponent>();
             Game.Description = new TextAsset(File.ReadAllText(Path.Combine(resources, "game.json"))) { name = "game" };
             game.AddComponent<SystemApplication>();
             Music = game.AddComponent<MusicManager>();

@@ -12,7 +12,7 @@ using Fog.Model.Systems;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Starts Fog's game as GameComponent2 does and steps it as the engine does.</summary>
+/// <summary>Starts Fog's game as GameComponent does and steps it as the engine does.</summary>
 internal static class FogGame
 {
     /// <summary>A game with only a story manager and a player: good starts at 2, its status has
@@ -46,7 +46,7 @@ internal static class FogGame
         PlayerPrefs.FilePath = PrefsFile = Path.Combine(Path.GetTempPath(), "fog-" + Guid.NewGuid().ToString("N") + ".json");
         var host = new GameObject("game");
         host.SetActive(false);
-        var component = host.AddComponent<GameComponent2>();
+        var component = host.AddComponent<GameComponent>();
         component.Description = new TextAsset(description ?? File.ReadAllText(Path.Combine(Data, "game.json"))) { name = "game" };
         host.SetActive(true);
         return component.Game.Manager;

@@ -25,9 +25,9 @@ namespace Fog.View.Dialog {
         private readonly WaitForSeconds m_wait = new WaitForSeconds(1f);
 
         public DialogAd(IEntity entity, DialogAdDescription description) : base(entity, description) {
-            // The countdown coroutine runs on the scene's GameComponent2 object, so one must exist
+            // The countdown coroutine runs on the scene's GameComponent object, so one must exist
             // when this component is built.
-            m_wrapper = new CoroutineWrapper(Object.FindObjectOfType<GameComponent2>());
+            m_wrapper = new CoroutineWrapper(Object.FindObjectOfType<GameComponent>());
         }
 
         protected override void OnInitialize() {

@@ -11,7 +11,7 @@ namespace Fog.Model.Systems
 {
     [SuppressMessage("ReSharper", "StaticMemberInGenericType")]
     [SuppressMessage("ReSharper", "UnusedMember.Local")]
-    public sealed class GameComponent2 : MonoBehaviour
+    public sealed class GameComponent : MonoBehaviour
     {
         [SerializeField]
         private TextAsset m_description;
