@@ -44,17 +44,17 @@ namespace Fog.View.Menu
 
         private void OnStopped(string episode)
         {
-            var story = Manager.Get<StoryManager>();
+            var storyManager = Manager.Get<StoryManager>();
             // The indexers throw if the episode, the "episode_end" text or the episode name text
             // is missing.
-            StoryEpisodeDescription description = story.Description.Episodes[episode];
-            var language = Manager.Get<LanguageManager>();
-            Model.Texts.TextDescription end = language.Texts["episode_end"];
-            Model.Texts.TextDescription current = language.Texts[description.Name];
+            StoryEpisodeDescription description = storyManager.Description.Episodes[episode];
+            var languageManager = Manager.Get<LanguageManager>();
+            Model.Texts.TextDescription end = languageManager.Texts["episode_end"];
+            Model.Texts.TextDescription name = languageManager.Texts[description.Name];
 
             // The "episode_end" text is a format string; its {0} takes the episode's localized
             // name.
-            Description.Text.text = string.Format(end.Text, current.Text);
+            Description.Text.text = string.Format(end.Text, name.Text);
 
             Description.Root.SetActive(true);
         }

@@ -62,7 +62,7 @@ namespace Fog.View.Menu
             Story story = Manager.Get<StoryManager>().Story;
             
             // Assumed present on the same entity; Update reads its Root without a null check.
-            var menu = Entity.Components.Get<MenuRestart>();
+            var restart = Entity.Components.Get<MenuRestart>();
             
             if (Description.Root.activeSelf)
             {
@@ -70,7 +70,7 @@ namespace Fog.View.Menu
                 {
                     // While the restart confirmation is open, Escape belongs to it and must not
                     // also continue here.
-                    if (!menu.Description.Root.activeSelf)
+                    if (!restart.Description.Root.activeSelf)
                     {
                         if (Input.GetKeyDown(KeyCode.Escape))
                         {
@@ -98,23 +98,23 @@ namespace Fog.View.Menu
             Description.Root.SetActive(story == null);
 
             // Start only for a fresh player: no saved story and no finished episodes.
-            var starable = story == null && string.IsNullOrEmpty(player.Story) && player.Episodes.Count == 0;
+            var startable = story == null && string.IsNullOrEmpty(player.Story) && player.Episodes.Count == 0;
             // Won when at least one episode is done and the count equals all episodes; with zero
             // episodes nothing counts as won.
-            var winable = player.Episodes.Count > 0 && player.Episodes.Count == episodes.Count;
+            var won = player.Episodes.Count > 0 && player.Episodes.Count == episodes.Count;
             // Continuable with a saved story, or with some but not all episodes done. Example: 2
             // of 5 done gives true, 5 of 5 gives false.
             var continuable = !string.IsNullOrEmpty(player.Story) || (player.Episodes.Count > 0 && player.Episodes.Count != episodes.Count);
             // Restart is offered whenever progress exists, including after the last episode.
-            var restartable = continuable || winable;
+            var restartable = continuable || won;
             
-            Description.Start.gameObject.SetActive(starable);
+            Description.Start.gameObject.SetActive(startable);
             Description.Continue.gameObject.SetActive(continuable);
             Description.Restart.gameObject.SetActive(restartable);
             
-            Description.CompleteEpisodeRoot.SetActive(winable);
+            Description.CompleteEpisodeRoot.SetActive(won);
             
-            if (winable)
+            if (won)
             {
                 // The completion message names the most recently finished episode.
                 OnSetEpisodeComplete(player.Episodes.Last());
@@ -178,14 +178,14 @@ namespace Fog.View.Menu
         
         private void OnSetEpisodeComplete(string episode)
         {
-            StoryEpisodeDescription story = Manager.Get<StoryManager>().Description.Episodes[episode];
+            StoryEpisodeDescription description = Manager.Get<StoryManager>().Description.Episodes[episode];
             
-            TextDescription text1 = Manager.Get<LanguageManager>().Texts["episode_end"];
-            TextDescription text2 = Manager.Get<LanguageManager>().Texts[story.Name];
+            TextDescription end = Manager.Get<LanguageManager>().Texts["episode_end"];
+            TextDescription name = Manager.Get<LanguageManager>().Texts[description.Name];
             
             // The "episode_end" text is a format string whose {0} receives the episode's localized
             // name.
-            Description.CompleteEpisode.text = string.Format(text1.Text, text2.Text);
+            Description.CompleteEpisode.text = string.Format(end.Text, name.Text);
         }
     }
 }

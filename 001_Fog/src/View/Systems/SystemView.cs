@@ -63,8 +63,8 @@ namespace Fog.View.Systems
         private void OnManagersInitialized()
         {
             // A missing "loading" key shows an empty label rather than null text.
-            TextDescription language = Manager.Get<LanguageManager>().Texts.TryGet("loading");
-            Description.Loading.text = language?.Text ?? string.Empty;
+            TextDescription loading = Manager.Get<LanguageManager>().Texts.TryGet("loading");
+            Description.Loading.text = loading?.Text ?? string.Empty;
 
             m_loadUIRoutine = LoadUIRoutine();
             Manager.Get<CoroutineManager>().Start(m_loadUIRoutine);

@@ -18,11 +18,11 @@ namespace Fog.Model.Lines.Component
         public bool Compare(IEntity entity)
         {
             // The entity is expected to have an Inventory component.
-            Inventory addon = entity.Components.Get<Inventory>();
+            Inventory inventory = entity.Components.Get<Inventory>();
 
-            for (int i = 0; i < addon.Items.Count; i++)
+            for (int i = 0; i < inventory.Items.Count; i++)
             {
-                string item = addon.Items[i];
+                string item = inventory.Items[i];
 
                 if (item == Item)
                 {
