@@ -38,17 +38,15 @@ namespace Fog.Model.Items
             // Sprites load one at a time, so item count sets the number of frames spent loading.
             foreach (var pair in Items)
             {
-                ResourceRequest requestTexture = Resources.LoadAsync<Sprite>(pair.Value.Image.Path);
+                ResourceRequest requestSprite = Resources.LoadAsync<Sprite>(pair.Value.Image.Path);
 
-                yield return requestTexture;
+                yield return requestSprite;
 
                 // Items without a sprite resource keep a null Sprite rather than stopping the
                 // load.
-                if (requestTexture.asset != null)
+                if (requestSprite.asset != null)
                 {
-                    var texture = (Sprite)requestTexture.asset;
-                
-                    pair.Value.Sprite = texture;
+                    pair.Value.Sprite = (Sprite)requestSprite.asset;
                 }
             }
             

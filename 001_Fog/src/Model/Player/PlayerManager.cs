@@ -101,11 +101,9 @@ namespace Fog.Model.Player
 
             Rebuilding = true;
 
-            string playerJson = string.Empty;
-
             // With no stored key this returns an empty string, so a first run starts from default
             // values.
-            playerJson = PlayerPrefs.GetString("save");
+            string playerJson = PlayerPrefs.GetString("save");
             
             var playerDictionary = SerializeJsonUtility.From(playerJson);
 
@@ -160,7 +158,7 @@ namespace Fog.Model.Player
             // The builder is reused for every save, so it has to be emptied before each one.
             m_builder.Clear();
             
-            var json = (SerializeDataJson)PlayerSerializer.Serialize(Player);
+            var json = PlayerSerializer.Serialize(Player);
             
             var playerJson = SerializeJsonUtility.To(json.Dictionary, m_builder);
 

@@ -62,9 +62,7 @@ namespace Fog.Model.Quests
                 // Backgrounds load one after another, one frame wait or more each.
                 yield return backgroundRequest;
 
-                Texture2D backgroundAsset = (Texture2D)backgroundRequest.asset;
-                
-                Description.Backgrounds.Add(pair.Key, backgroundAsset);
+                Description.Backgrounds.Add(pair.Key, (Texture2D)backgroundRequest.asset);
             }
 
             // Frees assets that are no longer referenced once loading is done.

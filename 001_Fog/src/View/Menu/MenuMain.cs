@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Fog.View.Sounds;
-using ALDERIX.Core.Element;
 using ALDERIX.State.GameObjects;
 using Fog.Model.Player;
 using Fog.Model.Stories;
@@ -168,7 +167,7 @@ namespace Fog.View.Menu
         {
             // TryGet may return null when no restart component is attached, so the button then
             // does nothing.
-            var component = (Element<MenuRestartDescription>)Entity.Components.TryGet<MenuRestart>();
+            var component = Entity.Components.TryGet<MenuRestart>();
 
             if (component == null)
                 return;

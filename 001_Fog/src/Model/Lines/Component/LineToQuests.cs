@@ -136,9 +136,7 @@ namespace Fog.Model.Lines.Component
         /// </summary>
         private IEnumerator Routine(float delay)
         {
-            var wait = new WaitForSecondsRealtime(delay);
-
-            yield return wait;
+            yield return new WaitForSecondsRealtime(delay);
 
             // Clearing the field is what lets Execute run after the wait.
             m_routine = null;

@@ -1,5 +1,4 @@
 using System;
-using ALDERIX.Core.Initialize;
 using ALDERIX.Ecs.Component;
 using ALDERIX.Ecs.Entity;
 using ALDERIX.Ecs.Property;
@@ -67,8 +66,8 @@ namespace Fog.Model.Player.Components
         {
             base.OnInitialize();
 
-            ((InitializeBase)First).Initialize();
-            ((InitializeBase)Second).Initialize();
+            First.Initialize();
+            Second.Initialize();
         }
 
         /// <inheritdoc />
@@ -76,8 +75,8 @@ namespace Fog.Model.Player.Components
         {
             base.OnUninitialize();
 
-            ((InitializeBase)First).Uninitialize();
-            ((InitializeBase)Second).Uninitialize();
+            First.Uninitialize();
+            Second.Uninitialize();
         }
 
         private float OnPropertyValueSet(float current, float value)
