@@ -5,10 +5,10 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Start-up, the main menu and its pages (jobs 1, 2, 3, 13, 14, 17).</summary>
+/// <summary>Start-up, the main menu and its pages.</summary>
 public class MenuTests
 {
-    [Fact] // Job 1
+    [Fact]
     public void StartUpShowsTheLoadingScreenWithItsDotsThenFadesToTheMenu()
     {
         New(run: 0);
@@ -25,7 +25,7 @@ public class MenuTests
         Assert.StartsWith("Title: Fog\n[Start]", screens.Last());
     }
 
-    [Fact] // Job 2; MenuMain for fresh, mid-game and finished players
+    [Fact] // MenuMain for fresh, mid-game and finished players
     public void TheMenuOffersStartContinueRestartOrTheCompletionByProgress()
     {
         string fresh = New();
@@ -45,7 +45,7 @@ public class MenuTests
         Assert.DoesNotContain("[Continue]", won);
     }
 
-    [Fact] // Job 3
+    [Fact]
     public void StartClearsThePlayerAndStartsTheFirstEpisodesFirstStory()
     {
         New();
@@ -59,7 +59,7 @@ public class MenuTests
         Assert.Equal(("episode_1", "story_1"), (Player.Episode.Value, Player.Story.Value));
     }
 
-    [Fact] // Job 13
+    [Fact]
     public void RestartAsksFirstAndYesWipesProgressAndStartsAgain()
     {
         Begin();
@@ -82,7 +82,7 @@ public class MenuTests
         Assert.Empty(Items);
     }
 
-    [Fact] // Job 14
+    [Fact]
     public void TheMenuOpensOverAStoryAndHoldsTheInfoPageAndLinks()
     {
         Begin();
@@ -125,7 +125,7 @@ public class MenuTests
         Assert.Contains("Text: Fog rolls", inventory);
     }
 
-    [Fact] // Job 14: Escape opens the menu over a story and closes it again
+    [Fact] // Escape opens the menu over a story and closes it again
     public void EscapeOverTheDialogOpensTheMenuAndAgainClosesIt()
     {
         Begin();
@@ -134,7 +134,7 @@ public class MenuTests
         Assert.Contains("Text: Fog rolls", Key());
     }
 
-    [Fact] // Job 17
+    [Fact]
     public void LabelsShowTheirKeysTexts()
     {
         Assert.StartsWith("Title: Fog\n[Start] Start\n[Vk] VK\n[Fb] FB\n[Info] Info\n[Music] Music\n", New());

@@ -6,10 +6,10 @@ using Fog.View.Dialog;
 using Xunit;
 using static Session;
 
-/// <summary>Picking and playing quests through to the end of the game (jobs 4-11).</summary>
+/// <summary>Picking and playing quests through to the end of the game.</summary>
 public class QuestTests
 {
-    [Fact] // Job 4; StoryView paging bounds
+    [Fact] // StoryView paging bounds
     public void ThePickerPagesTheUnplayedQuestsAndPlayShowsTheFirstLine()
     {
         string gate = Begin();
@@ -27,7 +27,7 @@ public class QuestTests
         Assert.Equal("quest_market", Player.Quest.Value);
     }
 
-    [Fact] // Job 5; Quest.TrimLines with DialogMain removing the view
+    [Fact] // Quest.TrimLines with DialogMain removing the view
     public void TapsRunTheNewestTextLineAutoLinesMoveOnAndOldLinesGo()
     {
         Begin();
@@ -51,7 +51,7 @@ public class QuestTests
         Assert.DoesNotContain("log ", Click("Screen"));
     }
 
-    [Fact] // Job 6
+    [Fact]
     public void AChoiceLocksTheOptionsColoursThePickTakesItsItemAndMovesOn()
     {
         Begin();
@@ -66,7 +66,7 @@ public class QuestTests
         Assert.Equal(new[] { "letter" }, Items);
     }
 
-    [Fact] // Job 7
+    [Fact]
     public void LinesChangePointsShownWithBadgesTotalsAndStatus()
     {
         Begin();
@@ -90,7 +90,7 @@ public class QuestTests
         Assert.Contains("Good: 3\nBad: 0\nStatus1: Brave #2E8B57FF\nStatus2: Calm #808080FF\n", night);
     }
 
-    [Fact] // Job 8
+    [Fact]
     public void NextLinesFollowThePointsAndTheItemsHeld()
     {
         Begin();
@@ -119,7 +119,7 @@ public class QuestTests
         Assert.Contains("Text: You light the lamp with your lantern.", Tap(3));
     }
 
-    [Fact] // Job 9
+    [Fact]
     public void LinesGiveAndTakeItemsShownInSlotsOfAPanelThatOpensAndCloses()
     {
         Begin();
@@ -144,7 +144,7 @@ public class QuestTests
         Assert.Contains("image Slot(Clone): letter\n", slots);
     }
 
-    [Fact] // Job 10
+    [Fact]
     public void ABackgroundFadesInOverTheDialogAndItsButtonClosesIt()
     {
         Begin();
@@ -160,7 +160,7 @@ public class QuestTests
         Assert.StartsWith("Text: Fog rolls", closed);
     }
 
-    [Fact] // Job 11; LineToQuests while its delay runs, on an unfinished and a finished story
+    [Fact] // LineToQuests while its delay runs, on an unfinished and a finished story
     public void AQuestsLastLineRecordsItAfterItsDelayAndFinishedStoriesMoveOn()
     {
         Begin();
@@ -184,7 +184,7 @@ public class QuestTests
         Assert.Equal(new[] { "episode_1" }, Player.Episodes.AsList());
     }
 
-    [Fact] // Job 11: the last story of the last episode stops play
+    [Fact] // The last story of the last episode stops play
     public void TheLastStoryOfTheLastEpisodeStopsPlayWithTheNotice()
     {
         Begin();
@@ -200,7 +200,7 @@ public class QuestTests
         Assert.Contains("[Restart] Restart\nCompleteText: Episode complete: The Lighthouse\n", Click("Ok"));
     }
 
-    [Fact] // Job 11: line_story
+    [Fact] // line_story
     public void AStoryLineStartsTheNamedStoryAgain()
     {
         Begin();

@@ -3,10 +3,10 @@ using Fog.Model.Stories;
 using Xunit;
 using static Session;
 
-/// <summary>Progress kept across restarts of the program (jobs 12, 16).</summary>
+/// <summary>Progress kept across restarts of the program.</summary>
 public class SaveTests
 {
-    [Fact] // Job 12
+    [Fact]
     public void ContinueAfterARestartReplaysTheQuestsLinesWithTheirPicks()
     {
         Begin();
@@ -23,7 +23,7 @@ public class SaveTests
         Assert.Contains("AdText", Tap());
     }
 
-    [Fact] // Job 12; MenuMain continuable by episodes: Continue after finished episodes
+    [Fact] // MenuMain continuable by episodes: Continue after finished episodes
     public void ContinueWithOnlyFinishedEpisodesStartsTheNextEpisode()
     {
         New();
@@ -39,7 +39,7 @@ public class SaveTests
         Assert.Equal(("episode_2", "story_3"), (Player.Episode.Value, Player.Story.Value));
     }
 
-    [Fact] // Job 16; StoryManager.StartStory without an episode
+    [Fact] // StoryManager.StartStory without an episode
     public void AStoryWithoutAnEpisodeIsReportedAndItsErrorLoggedAsEvents()
     {
         New();

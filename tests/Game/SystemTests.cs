@@ -11,13 +11,13 @@ using UnityEngine.Purchasing;
 using Xunit;
 using static Session;
 
-/// <summary>Ads, sounds, music and the application's events (jobs 15, 18, 19, 20).</summary>
+/// <summary>Ads, sounds, music and the application's events.</summary>
 public class SystemTests
 {
     private const string Wait = "AdText: The fog is too thick to go on. Wait a little, or watch an ad. / ";
     private const string Waited = "Text: \"Wait here while I fetch something for you.\"";
 
-    [Fact] // Job 15
+    [Fact]
     public void AnAdLineMakesThePlayerWaitUntilAWatchedAdEndsIt()
     {
         Begin();
@@ -71,7 +71,7 @@ public class SystemTests
         Assert.False(Player.IsNeedToWait);
     }
 
-    [Fact] // Job 20; DialogAd re-checks the wait on focus
+    [Fact] // DialogAd re-checks the wait on focus
     public void FocusAndPauseReachTheirListenersAndFocusRechecksTheWait()
     {
         Begin();
@@ -94,7 +94,7 @@ public class SystemTests
         Assert.Equal(new[] { true, false }, paused);
     }
 
-    [Fact] // Job 18
+    [Fact]
     public void MusicPlaysItsListInALoopAndTheButtonPausesIt()
     {
         Assert.Contains("audio: music_1\n", New());
@@ -109,7 +109,7 @@ public class SystemTests
         Assert.Contains("audio: music_1\n", FogScene.Screen());
     }
 
-    [Fact] // Job 19
+    [Fact]
     public void SoundsPlayOnFreeSourcesAndPauseByName()
     {
         Begin();
