@@ -93,20 +93,20 @@ namespace FogHost
             }
         }
 
-        // The game's Resources folder: 001_Fog/Resources in this folder or one above it.
+        // The game's Resources folder: Fog/Resources in this folder or one above it.
         private static string FindResources()
         {
             foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
             {
                 for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
                 {
-                    string path = Path.Combine(dir.FullName, "001_Fog", "Resources");
+                    string path = Path.Combine(dir.FullName, "Fog", "Resources");
 
                     if (Directory.Exists(path)) return path;
                 }
             }
 
-            throw new DirectoryNotFoundException("001_Fog/Resources not found above the current folder.");
+            throw new DirectoryNotFoundException("Fog/Resources not found above the current folder.");
         }
     }
 }

@@ -23,7 +23,7 @@ internal static class FogGame
         ""inventory"":{""type"":""inventory""}}}}}}";
 
     public static readonly string Repo = FindRepo();
-    public static readonly string Data = Path.Combine(Repo, "001_Fog", "Resources");
+    public static readonly string Data = Path.Combine(Repo, "Fog", "Resources");
 
     public static string PrefsFile;
     private static string s_log;
